@@ -1,0 +1,85 @@
+using UnityEngine;
+
+/// <summary>
+/// Chases and attacks while it still has a Rigidbody; removing that Rigidbody on death is what ends
+/// its behaviour.
+/// </summary>
+public class SandMonster : MonoBehaviour
+{
+
+	NavMeshAgent nav;
+	GameObject player;
+	Health health;
+	Animator anim;
+
+	float attackDelay;
+
+	DanboHealth playerHeath;
+	DanboHealth up;
+	void Start ()
+	{
+		player = GameObject.Find ("danbo");	
+		nav = gameObject.GetComponent<NavMeshAgent> ();	
+		anim = gameObject.GetComponent<Animator> ();	
+		playerHeath = player.GetComponent <DanboHealth>();	
+		up = GameObject.Find ("danbo").GetComponent <DanboHealth> ();	
+		health = GetComponent <Health>();
+	}
+
+	void Update ()
+	{
+		// Death destroys the Rigidbody after 1 second, so this check stops movement and attacks
+		// once it is gone.
+		if (GetComponent <Rigidbody>() != null) {
+			Nav ();
+			Attack ();		
+		}
+		
+		// Runs every frame while health stays at or below zero, repeating the Destroy calls until
+		// the object goes.
+		if (health.health <= 0) {
+			GetComponent <Animator>().SetBool ("dead", true);
+			Destroy (GetComponent <NavMeshAgent>());
+			Destroy (GetComponent <Rigidbody>(), 1f);
+			Destroy (GetComponent <Zombie>());
+			Destroy (GetComponent <Collider>());
+			Debug.Log ("dead");
+			Destroy (gameObject, 3);
+		}
+
+	}
+
+	void Nav ()
+	{	
+		nav.destination = player.transform.position;
+	}
+
+	public void GetDamage (Transform gunHead, int dam)
+	{
+		GetComponent<Rigidbody> ().AddForce (gunHead.TransformDirection (Vector3.forward), ForceMode.Impulse);
+		health.Damage (dam);
+		GetComponent <ParticleEmitter>().Emit ();
+	}
+
+	void Attack ()
+	{
+		if (Vector3.Distance (player.transform.position, gameObject.transform.position) <= 2 && playerHeath.health > 0) {
+			anim.SetBool ("attacking", true);
+			// A one second cooldown at 40 damage. The timer resets while out of range, so the
+			// first hit lands a full second after closing in.
+			if (Time.time - attackDelay > 1) {
+				attackDelay = Time.time;
+				playerHeath.Damage (40);
+				player.GetComponent <ParticleEmitter>().Emit ();
+			}
+		} else {
+			attackDelay = Time.time;
+			anim.SetBool ("attacking", false);
+		}
+	}
+	void OnDestroy(){
+
+		up.score++;
+
+	}
+}
