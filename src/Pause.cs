@@ -21,7 +21,7 @@ public class Pause : MonoBehaviour
 		pauseMenu = GameObject.Find ("pause-menu");
 
 		// Placed at the top-right screen corner at 100x100 pixels.
-		pause.pixelInset = new Rect (Screen.width, Screen.height, 100, 100);
+		pause.pixelInset = new Rect (Screen.width / 2 - 100, Screen.height / 2 - 100, 100, 100);
 
 		pauseMenu.SetActive(false);
 	}

@@ -1,0 +1,45 @@
+using System;
+using System.IO;
+using UnityEngine;
+using Xunit;
+
+// The engine's state is static, so tests run one at a time.
+[assembly: CollectionBehavior (DisableTestParallelization = true)]
+
+// Each test starts the game as the start does, from a reset engine and no saved prefs, and plays it
+// through the start's own input lines.
+public abstract class GameTest
+{
+	protected StringWriter output = new StringWriter ();
+
+	protected GameTest ()
+	{
+		File.Delete (PlayerPrefs.path);
+		Console.SetOut (output);
+		Scenes.Start ();
+	}
+
+	protected static void Step (string line)
+	{
+		Program.Step (line);
+	}
+
+	protected static void Tap (int x, int y)
+	{
+		Step (x + "," + y + ",Began");
+		Step (x + "," + y + ",Ended");
+	}
+
+	protected static T Find<T> (string name) where T : Component
+	{
+		return GameObject.Find (name).GetComponent<T> ();
+	}
+
+	// From the main menu to a level: play, the level's image, start.
+	protected static void PlayLevel (int level)
+	{
+		Tap (400, 336);
+		Tap (-32 + 144 * level, 288);
+		Tap (544, 96);
+	}
+}
