@@ -24,10 +24,12 @@ public abstract class GameTest
 		Program.Step (line);
 	}
 
+	// Touch down, release, and a frame with the finger lifted.
 	protected static void Tap (int x, int y)
 	{
 		Step (x + "," + y + ",Began");
 		Step (x + "," + y + ",Ended");
+		Step ("");
 	}
 
 	protected static T Find<T> (string name) where T : Component
