@@ -37,6 +37,12 @@ public abstract class GameTest
 		return GameObject.Find (name).GetComponent<T> ();
 	}
 
+	// A copy of an enemy prefab, placed on the hero's line of fire, z units in front of him.
+	protected static Health Enemy (GameObject prefab, float z)
+	{
+		return ((GameObject)UnityEngine.Object.Instantiate (prefab, new Vector3 (0, 0, z), Quaternion.identity)).GetComponent<Health> ();
+	}
+
 	// From the main menu to a level: play, the level's image, start.
 	protected static void PlayLevel (int level)
 	{
