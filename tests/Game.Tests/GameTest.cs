@@ -43,6 +43,35 @@ public abstract class GameTest
 		return ((GameObject)UnityEngine.Object.Instantiate (prefab, new Vector3 (0, 0, z), Quaternion.identity)).GetComponent<Health> ();
 	}
 
+	// Loads a level by name, as the level select does, and runs its first frame.
+	protected static void Enter (string level)
+	{
+		Application.LoadLevel (level);
+		Step ("");
+		Step ("");
+	}
+
+	// Stops the level's spawner and returns its enemy prefabs, in its order.
+	protected static GameObject[] Monsters ()
+	{
+		MonoBehaviour spawner = GameObject.Find ("wave-text").GetComponent<MonoBehaviour> ();
+		spawner.enabled = false;
+		if (spawner is InstantiateZombieLv1)
+			return new[] { ((InstantiateZombieLv1)spawner).zom, ((InstantiateZombieLv1)spawner).monster };
+		if (spawner is InstantiateZombieLv2)
+			return ((InstantiateZombieLv2)spawner).monster;
+		return ((InstantiateZombieLv3)spawner).monster;
+	}
+
+	protected static int Count (string name)
+	{
+		int count = 0;
+		foreach (GameObject enemy in GameObject.FindGameObjectsWithTag ("zombie"))
+			if (enemy.name == name + " (Clone)")
+				count++;
+		return count;
+	}
+
 	// From the main menu to a level: play, the level's image, start.
 	protected static void PlayLevel (int level)
 	{

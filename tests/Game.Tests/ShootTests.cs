@@ -11,19 +11,14 @@ public class ShootTests : GameTest
 	{
 		PlayerPrefs.SetInt ("unlockPoint", 1000);
 		PlayLevel (level);
-		MonoBehaviour spawner = GameObject.Find ("wave-text").GetComponent<MonoBehaviour> ();
-		spawner.enabled = false;
+		GameObject[] monsters = Monsters ();
 		weapons = Find<SwitchWeapon> ("SwitchWeapon");
 		weapons.maxGunId = gunId;
 		for (int i = 0; i < gunId; i++)
 			Tap (448, 48);
 		weapons.accuracy [gunId] = 0;
 		Step ("wait 1");
-		if (spawner is InstantiateZombieLv1)
-			return ((InstantiateZombieLv1)spawner).zom;
-		if (spawner is InstantiateZombieLv2)
-			return ((InstantiateZombieLv2)spawner).monster [0];
-		return ((InstantiateZombieLv3)spawner).monster [0];
+		return monsters [0];
 	}
 
 	[Fact]
