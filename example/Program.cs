@@ -25,8 +25,9 @@ public static class Program
 		List<KeyCode> keys = new List<KeyCode> ();
 		string[] words = line.Split (' ', StringSplitOptions.RemoveEmptyEntries);
 		if (words.Length == 2 && words [0] == "wait") {
+			float frames = float.Parse (words [1], CultureInfo.InvariantCulture) * 30;
 			Input.Set (touches.ToArray ());
-			for (int i = 0; i < float.Parse (words [1], CultureInfo.InvariantCulture) * 30 && !Application.quitRequested; i++)
+			for (int i = 0; i < frames && !Application.quitRequested; i++)
 				Frame ();
 			return;
 		}
