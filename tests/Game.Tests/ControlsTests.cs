@@ -4,7 +4,7 @@ using Xunit;
 public class ControlsTests : GameTest
 {
 	[Fact]
-	public void StickTurnsAndWalksTheHeroAndTheCameraFollows ()
+	public void StickTurnsAndWalksTheHero ()
 	{
 		PlayLevel (1);
 		Joystick stick = Find<Joystick> ("Single Joystick");
@@ -20,16 +20,23 @@ public class ControlsTests : GameTest
 		Assert.Equal (3f, hero.position.x - x, 3);
 		Step ("400,225,Ended");
 		Assert.Equal (0f, stick.position.x);
+	}
 
-		Step ("wait 3");
+	[Fact]
+	public void CameraFollowsTheHeroUpToItsLimits ()
+	{
+		PlayLevel (1);
+		Transform hero = GameObject.Find ("danbo").transform;
 		Transform camera = GameObject.Find ("Main Camera").transform;
-		x = hero.position.x;
-		Assert.Equal (x, camera.position.x, 1);
-		Assert.Equal (-5f, camera.position.z, 1);
-		Assert.Equal (10f, camera.position.y);
-		hero.position = new Vector3 (25, 0, 0);
+		hero.position = new Vector3 (3, 0, 4);
 		Step ("wait 3");
-		Assert.Equal (x, camera.position.x, 1);
+		Assert.Equal (3f, camera.position.x, 2);
+		Assert.Equal (-1f, camera.position.z, 2);
+		Assert.Equal (10f, camera.position.y);
+		hero.position = new Vector3 (25, 0, -30);
+		Step ("wait 3");
+		Assert.Equal (3f, camera.position.x, 2);
+		Assert.Equal (-1f, camera.position.z, 2);
 	}
 
 	[Fact]
