@@ -172,7 +172,9 @@ public static class Scenes
 
 		GameObject stick = new GameObject ("Single Joystick");
 		stick.tag = "joystick";
-		stick.AddComponent<GUITexture> ().texture = new Texture ();
+		GUITexture stickTexture = stick.AddComponent<GUITexture> ();
+		stickTexture.texture = new Texture ();
+		stickTexture.pixelInset = new Rect (150, 150, 150, 150);
 		stick.AddComponent<Joystick> ();
 		new GameObject ("Pause").AddComponent<Pause> ();
 

@@ -6,7 +6,11 @@ public class ControlsTests : GameTest
 	[Fact]
 	public void StickTurnsAndWalksTheHero ()
 	{
-		PlayLevel (1);
+		// Start lv1 and touch the stick on the level's first frame.
+		Tap (400, 336);
+		Tap (112, 288);
+		Step ("544,96,Began");
+		Step ("544,96,Ended");
 		Joystick stick = Find<Joystick> ("Single Joystick");
 		Transform hero = GameObject.Find ("danbo").transform;
 		Step ("260,225,Began");
