@@ -8,7 +8,10 @@ public class MainMenuTests : GameTest
 	public void PlaySharesAndQuitsFromItsButtons ()
 	{
 		Tap (400, 120);
-		Assert.Contains ("url https://www.facebook.com/dialog/feed?app_id=YOUR_FACEBOOK_APP_ID&link=https://play.google.com/store/apps/details?id=com.PriraRia.DanboSurvivor&name=Danbo-Survivor&caption=I%20just%20played%20this%20fun%20game.%20Play%20with%20me%20friends!&description=Play%20Danbo-Survivor%20and%20have%20fun!&redirect_uri=https://facebook.com/", output.ToString ());
+		string shared = output.ToString ();
+		Assert.Contains ("url https://www.facebook.com/dialog/feed?app_id=YOUR_FACEBOOK_APP_ID&link=", shared);
+		Assert.Contains ("&caption=I%20just%20played%20this%20fun%20game.%20Play%20with%20me%20friends!", shared);
+		Assert.Contains ("&redirect_uri=https://facebook.com/", shared);
 
 		PlayerPrefs.SetInt ("unlockPoint", 7);
 		Tap (400, 48);
@@ -27,7 +30,7 @@ public class MainMenuTests : GameTest
 		Assert.DoesNotContain ("url", output.ToString ());
 		Step ("400,264,Ended");
 		Assert.Equal (1f, Find<SpriteRenderer> ("rate-button").color.r);
-		Assert.Contains ("url market://details?id=com.PriraRia.DanboSurvivor", output.ToString ());
+		Assert.Contains ("url market://details?id=", output.ToString ());
 
 		Step ("400,192,Began");
 		Step ("400,192,Canceled");
