@@ -10,12 +10,14 @@ public class DanboAnimator : MonoBehaviour
 		this.anim = base.GetComponent<Animator>();
 		this.weapInfo = GameObject.Find("SwitchWeapon").GetComponent<SwitchWeapon>();
 		this.weapon = GameObject.Find("weapon");
+		this.lastPosition = base.transform.position;
 	}
 
 	private void Update()
 	{
-		// Only z velocity counts, so purely sideways motion does not set walking.
-		bool flag = base.gameObject.GetComponent<Rigidbody>().velocity.z != 0f;
+		// The hero moves by Translate, not by velocity, so walking follows the change of position.
+		bool flag = Vector3.Distance(base.transform.position, this.lastPosition) > 0f;
+		this.lastPosition = base.transform.position;
 		if (flag)
 		{
 			this.anim.SetBool("walking", true);
@@ -60,4 +62,6 @@ public class DanboAnimator : MonoBehaviour
 	private DanboHealth status;
 
 	private GameObject weapon;
+
+	private Vector3 lastPosition;
 }

@@ -81,7 +81,7 @@ public class InstantiateZombieLv1 : MonoBehaviour
 	{
 		base.GetComponent<AudioSource>().Play();
 		base.GetComponent<GUIText>().text = "Wave " + this.wave.ToString();
-		base.GetComponent<GUIText>().color = new Color(255f, 255f, 255f, 255f);
+		base.GetComponent<GUIText>().color = new Color(255f, 255f, 255f, 1f);
 	}
 
 	private void FadeWaveText()

@@ -88,7 +88,7 @@ public class Joystick : MonoBehaviour {
 		}
 
 		// We only need one copy of the list of joystick GameObjects - only query for
-		// them once, and share the list between all instances of Joystick.
+		// them once a scene, and share the list between all instances of Joystick.
 		if(enumeratedJoysticks == false)
 		{
 			try
@@ -164,6 +164,13 @@ public class Joystick : MonoBehaviour {
 	public void Disable()
 	{
 		this.enabled = false;
+	}
+
+	private void OnDestroy()
+	{
+		// The next joystick to wake collects the joysticks anew, so a loaded scene does not keep
+		// the list of the one it replaced.
+		enumeratedJoysticks = false;
 	}
 
 	/// <summary>

@@ -32,9 +32,9 @@ public class RandomSupply : MonoBehaviour
 			}
 
 			GetComponent <AudioSource>().Play();
-			// The short delay lets the sound start; the check can refire in that time and grant
-			// more supplies.
+			// The short delay lets the sound start; the script stops so it grants only once.
 			Destroy (gameObject, 0.1f);
+			enabled = false;
 		}
 	}
 }

@@ -28,9 +28,8 @@ public class SandMonster : MonoBehaviour
 
 	void Update ()
 	{
-		// Death destroys the Rigidbody after 1 second, so this check stops movement and attacks
-		// once it is gone.
-		if (GetComponent <Rigidbody>() != null) {
+		// Movement and attacks stop at death; the Rigidbody goes 1 second later.
+		if (GetComponent <Rigidbody>() != null && health.health > 0) {
 			Nav ();
 			Attack ();		
 		}

@@ -168,8 +168,8 @@ public class Shoot : MonoBehaviour {
     // grenade
     private void Grenade()
     {
-        // Grenade and Mine do not check ammo here; only the cooldown limits them.
-        if (Time.time - lastShootTime >= weaponInfo.fireRate[weaponInfo.gunId])
+        // Grenade and Mine are limited by ammo and the cooldown.
+        if (weaponInfo.ammo[weaponInfo.gunId] > 0 && Time.time - lastShootTime >= weaponInfo.fireRate[weaponInfo.gunId])
         {
             Instantiate(grenade, 
                         weaponInfo.weapon[weaponInfo.gunId].transform.position, 
@@ -184,7 +184,7 @@ public class Shoot : MonoBehaviour {
     // mine
     private void Mine()
     {
-        if (Time.time - lastShootTime >= weaponInfo.fireRate[weaponInfo.gunId])
+        if (weaponInfo.ammo[weaponInfo.gunId] > 0 && Time.time - lastShootTime >= weaponInfo.fireRate[weaponInfo.gunId])
         {
             Instantiate(mine,
                         weaponInfo.weapon[weaponInfo.gunId].transform.position,

@@ -61,20 +61,21 @@ public class TouchControl : MonoBehaviour {
         {
             if (movingRoundIn.HitTest(Input.GetTouch(i).position))
             {
-                //calculate the rotation degree
-                transform.eulerAngles=new Vector3(0, Mathf.Atan(movingRoundIn.pixelInset.y/-movingRoundIn.pixelInset.x), 0);
+                //calculate the rotation degree from the small round's offset to its original position
+                transform.eulerAngles=new Vector3(0, Mathf.Atan2(movingRoundIn.pixelInset.x - x, movingRoundIn.pixelInset.y - y) * Mathf.Rad2Deg, 0);
                 //when beginning to touch and moved to a place,the moving-round-in won't lerp to the original position.
-                if (movingRoundIn.pixelInset.x * movingRoundIn.pixelInset.x + movingRoundIn.pixelInset.y * movingRoundIn.pixelInset.y < movingRoundIn.pixelInset.width * movingRoundIn.pixelInset.width)
+                if ((movingRoundIn.pixelInset.x - x) * (movingRoundIn.pixelInset.x - x) + (movingRoundIn.pixelInset.y - y) * (movingRoundIn.pixelInset.y - y) < movingRoundIn.pixelInset.width * movingRoundIn.pixelInset.width)
                 {
-                    movingRoundIn.pixelInset = new Rect(Input.GetTouch(i).position.x, Input.GetTouch(i).position.y, height / 5, height / 5);
+                    // centred under the finger; the inset is measured from the screen's centre
+                    movingRoundIn.pixelInset = new Rect(Input.GetTouch(i).position.x - width / 2 - height / 10, Input.GetTouch(i).position.y - height / 2 - height / 10, height / 5, height / 5);
 					gameObject.GetComponent<Animator>().SetBool("walking",true);
                 }
             }
         }
-        else
+        else if (movingRoundIn.HitTest(Input.GetTouch(i).position))
         {
-			// Any touch not in the Moved phase, including a stationary finger or a touch
-			// elsewhere, stops walking and starts the return.
+			// A touch on the small round that is not moving stops walking and starts the return;
+			// touches elsewhere, such as the fire button, leave it alone.
 			gameObject.GetComponent<Animator>().SetBool("walking",false);
             //small round back to original position when stop touching
             if (movingRoundIn.pixelInset.x!=movingRound.pixelInset.x||movingRoundIn.pixelInset.y!=movingRound.pixelInset.y)

@@ -116,7 +116,7 @@ public class UpgrageLv4 : MonoBehaviour {
 			{
 				this.GetComponent<GUIText>().text = "[10/11]Upgrage: Flame thrower more ammo";
 				this.GetComponent<GUIText>().color = new Color(255, 255, 255, 255);
-				weaponInfo.ammo[2] = 50;
+				weaponInfo.maxAmmo[2] = 50;
 			}
 			else if (i == 11)
 			{

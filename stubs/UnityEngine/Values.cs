@@ -212,9 +212,11 @@ namespace UnityEngine
 			return f >= 0 ? 1 : -1;
 		}
 
-		public static float Atan (float f)
+		public const float Rad2Deg = (float)(180 / Math.PI);
+
+		public static float Atan2 (float y, float x)
 		{
-			return (float)Math.Atan (f);
+			return (float)Math.Atan2 (y, x);
 		}
 	}
 

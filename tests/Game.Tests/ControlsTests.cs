@@ -22,8 +22,11 @@ public class ControlsTests : GameTest
 			Step ("400,225,Stationary");
 		Assert.Equal (90f, hero.eulerAngles.y, 3);
 		Assert.Equal (3f, hero.position.x - x, 3);
+		Assert.True (hero.GetComponent<Animator> ().GetBool ("walking"));
 		Step ("400,225,Ended");
 		Assert.Equal (0f, stick.position.x);
+		Step ("");
+		Assert.False (hero.GetComponent<Animator> ().GetBool ("walking"));
 	}
 
 	[Fact]
@@ -86,18 +89,23 @@ public class ControlsTests : GameTest
 	{
 		PlayLevel (1);
 		GUITexture inner = Find<GUITexture> ("moving-round-in");
+		Animator animator = Find<Animator> ("danbo");
 		Assert.Equal (-352f, inner.pixelInset.x);
 		Assert.Equal (-192f, inner.pixelInset.y);
-		Step ("96,96,Moved");
-		Assert.Equal (360f + Mathf.Atan (-192f / 352f), GameObject.Find ("danbo").transform.eulerAngles.y, 3);
-		Assert.Equal (-352f, inner.pixelInset.x);
+		// Dragged up and left, the round follows the finger; held with the fire button, it keeps
+		// walking and turns the hero toward its offset.
+		Step ("56,136,Moved");
+		Assert.Equal (-392f, inner.pixelInset.x);
+		Assert.Equal (-152f, inner.pixelInset.y);
+		Step ("56,136,Moved 704,96,Stationary");
+		Assert.Equal (315f, animator.transform.eulerAngles.y, 3);
+		Assert.True (animator.GetBool ("walking"));
+		Assert.Equal (-392f, inner.pixelInset.x);
 
-		inner.pixelInset = new Rect (0, 0, 96, 96);
-		Step ("600,400,Began");
-		Assert.Equal (-176f, inner.pixelInset.x);
-		Assert.Equal (-96f, inner.pixelInset.y);
-		Step ("600,400,Stationary");
-		Assert.Equal (-264f, inner.pixelInset.x);
+		Step ("56,136,Stationary");
+		Assert.False (animator.GetBool ("walking"));
+		Assert.Equal (-372f, inner.pixelInset.x);
+		Assert.Equal (-172f, inner.pixelInset.y);
 	}
 
 	[Fact]

@@ -78,12 +78,13 @@ public class EnemyTests : GameTest
 	{
 		Enter ("lv5");
 		GameObject[] monsters = Monsters ();
-		Health sand = Enemy (monsters [1], 10);
+		Health sand = Enemy (monsters [1], 1.5f);
 		Health egypt = Enemy (monsters [2], 10);
-		Step ("");
 		sand.health = 0;
+		Step ("");
 		egypt.Damage (300);
 		Step ("wait 1.1");
+		Assert.Equal (100, Find<DanboHealth> ("danbo").health);
 		foreach (Health dead in new[] { sand, egypt }) {
 			Assert.True (dead.GetComponent<Animator> ().GetBool ("dead"));
 			Assert.Null (dead.GetComponent<NavMeshAgent> ());

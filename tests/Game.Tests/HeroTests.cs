@@ -41,12 +41,6 @@ public class HeroTests : GameTest
 			Assert.Equal (gunIds [i], animator.GetInteger ("gunId"));
 			Tap (448, 48);
 		}
-		Find<Rigidbody> ("danbo").velocity = new Vector3 (0, 0, 1);
-		Step ("");
-		Assert.True (animator.GetBool ("walking"));
-		Find<Rigidbody> ("danbo").velocity = new Vector3 (1, 0, 0);
-		Step ("");
-		Assert.False (animator.GetBool ("walking"));
 	}
 
 	[Fact]
@@ -71,6 +65,7 @@ public class HeroTests : GameTest
 		Assert.True (hero.health == 100 || weapons.ammo [1] == 60);
 		Step ("wait 0.2");
 		Assert.Null (GameObject.Find ("supply (Clone)"));
+		Assert.Single (output.ToString ().Split ('\n'), line => line == "Supplied");
 		hero.transform.position = Vector3.zero;
 		Step ("wait 29.8");
 		Assert.NotNull (GameObject.Find ("supply (Clone)"));

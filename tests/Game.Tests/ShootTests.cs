@@ -105,6 +105,11 @@ public class ShootTests : GameTest
 		Step ("wait 1");
 		Assert.Null (GameObject.Find ("grenade (Clone)"));
 		Assert.Equal (900, zombie.health);
+
+		weapons.ammo [3] = 0;
+		Step ("space");
+		Assert.Null (GameObject.Find ("grenade (Clone)"));
+		Assert.Equal (0, weapons.ammo [3]);
 	}
 
 	[Fact]
@@ -117,6 +122,10 @@ public class ShootTests : GameTest
 		Assert.Equal (1000, zombie.health);
 		Step ("wait 2.5");
 		Assert.Equal (900, zombie.health);
+		Assert.Null (GameObject.Find ("mine (Clone)"));
+
+		weapons.ammo [6] = 0;
+		Step ("space");
 		Assert.Null (GameObject.Find ("mine (Clone)"));
 	}
 }
