@@ -29,7 +29,7 @@ public class HeroTests : GameTest
 	}
 
 	[Fact]
-	public void AnimatorFollowsTheWeaponAndTheBody ()
+	public void AnimatorGunIdFollowsTheWeapon ()
 	{
 		PlayerPrefs.SetInt ("unlockPoint", 1000);
 		Enter ("lv5");
