@@ -13,20 +13,16 @@ public class CameraControl : MonoBehaviour
 	{
 		// Each axis keeps its last in-range value, so the camera stops at the limits instead of
 		// following the hero past them.
-		bool flag = this.player.transform.position.x > this.leftLimit;
-		if (flag)
+		if (this.player.transform.position.x > this.leftLimit)
 		{
-			bool flag2 = this.player.transform.position.x < this.rightLimit;
-			if (flag2)
+			if (this.player.transform.position.x < this.rightLimit)
 			{
 				this.playerX = this.player.transform.position.x;
 			}
 		}
-		bool flag3 = this.player.transform.position.z > this.downLimit;
-		if (flag3)
+		if (this.player.transform.position.z > this.downLimit)
 		{
-			bool flag4 = this.player.transform.position.z < this.upLimit;
-			if (flag4)
+			if (this.player.transform.position.z < this.upLimit)
 			{
 				this.playerZ = this.player.transform.position.z;
 			}

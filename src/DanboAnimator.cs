@@ -16,9 +16,9 @@ public class DanboAnimator : MonoBehaviour
 	private void Update()
 	{
 		// The hero moves by Translate, not by velocity, so walking follows the change of position.
-		bool flag = Vector3.Distance(base.transform.position, this.lastPosition) > 0f;
+		bool moved = Vector3.Distance(base.transform.position, this.lastPosition) > 0f;
 		this.lastPosition = base.transform.position;
-		if (flag)
+		if (moved)
 		{
 			this.anim.SetBool("walking", true);
 		}
@@ -27,15 +27,13 @@ public class DanboAnimator : MonoBehaviour
 			this.anim.SetBool("walking", false);
 		}
 		// Animator gunId is 0 for Pistol, 2 for Grenade or Mine, and 1 for any other weapon name.
-		bool flag2 = this.weapInfo.gunNameList[this.weapInfo.gunId] == "Pistol";
-		if (flag2)
+		if (this.weapInfo.gunNameList[this.weapInfo.gunId] == "Pistol")
 		{
 			this.anim.SetInteger("gunId", 0);
 		}
 		else
 		{
-			bool flag3 = this.weapInfo.gunNameList[this.weapInfo.gunId] == "Grenade" || this.weapInfo.gunNameList[this.weapInfo.gunId] == "Mine";
-			if (flag3)
+			if (this.weapInfo.gunNameList[this.weapInfo.gunId] == "Grenade" || this.weapInfo.gunNameList[this.weapInfo.gunId] == "Mine")
 			{
 				this.anim.SetInteger("gunId", 2);
 			}
@@ -44,8 +42,7 @@ public class DanboAnimator : MonoBehaviour
 				this.anim.SetInteger("gunId", 1);
 			}
 		}
-		bool flag4 = this.status.dead;
-		if (flag4)
+		if (this.status.dead)
 		{
 			this.anim.SetBool("dead", true);
 			this.weapon.SetActive(false);

@@ -18,14 +18,12 @@ public class DanboHealth : MonoBehaviour
 
 	private void Update()
 	{
-		bool flag = this.health <= 0;
-		if (flag)
+		if (this.health <= 0)
 		{
 			this.dead = true;
 			// The game-over screen is spawned only once, though dead is set again every frame at
 			// zero health or less.
-			bool flag2 = !this.gameOvered;
-			if (flag2)
+			if (!this.gameOvered)
 			{
 				UnityEngine.Object.Instantiate<GameObject>(this.gameOver);
 				this.gameOvered = true;

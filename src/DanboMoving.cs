@@ -11,11 +11,9 @@ public class DanboMoving : MonoBehaviour
 
 	private void Update()
 	{
-		bool flag = Vector2.SqrMagnitude(this.joystick.position) > 0f;
-		if (flag)
+		if (Vector2.SqrMagnitude(this.joystick.position) > 0f)
 		{
-			bool flag2 = this.joystick.position.x >= 0f;
-			if (flag2)
+			if (this.joystick.position.x >= 0f)
 			{
 				// Vector3.Angle is unsigned (0 to 180), so the turn direction comes from which
 				// side of the stick x is on.
@@ -27,8 +25,7 @@ public class DanboMoving : MonoBehaviour
 			}
 			// Either axis past 0.4 moves the hero at 3 units per second; a smaller push only turns
 			// him.
-			bool flag3 = Mathf.Abs(this.joystick.position.x) > 0.4f || Mathf.Abs(this.joystick.position.y) > 0.4f;
-			if (flag3)
+			if (Mathf.Abs(this.joystick.position.x) > 0.4f || Mathf.Abs(this.joystick.position.y) > 0.4f)
 			{
 				base.transform.Translate(Vector3.forward * 3f * Time.deltaTime);
 			}

@@ -15,20 +15,17 @@ public class Egypt : MonoBehaviour
 
 	private void Update()
 	{
-		bool flag = this.health.health > 0;
-		if (flag)
+		if (this.health.health > 0)
 		{
 			// Chases at 3 units or farther; closer in, it plays the attack animation only while
 			// the player is alive.
-			bool flag2 = Vector3.Distance(base.transform.position, this.player.transform.position) >= 3f;
-			if (flag2)
+			if (Vector3.Distance(base.transform.position, this.player.transform.position) >= 3f)
 			{
 				this.Move();
 			}
 			else
 			{
-				bool flag3 = this.player.GetComponent<DanboHealth>().health > 0;
-				if (flag3)
+				if (this.player.GetComponent<DanboHealth>().health > 0)
 				{
 					this.Attack();
 				}
@@ -43,8 +40,7 @@ public class Egypt : MonoBehaviour
 	private void Move()
 	{
 		this.anim.SetBool("attacking", false);
-		bool flag = this.playerInfo.health > 0;
-		if (flag)
+		if (this.playerInfo.health > 0)
 		{
 			this.agent.destination = this.player.transform.position;
 		}

@@ -9,15 +9,12 @@ public class EgyptSmoke : MonoBehaviour
 
 	private void OnParticleCollision(GameObject other)
 	{
-		bool flag = other.name == "danbo";
-		if (flag)
+		if (other.name == "danbo")
 		{
 			// At most one 20-damage hit per 0.2 seconds, however many particles collide.
-			bool flag2 = Time.time - this.delayTime >= 0.2f;
-			if (flag2)
+			if (Time.time - this.delayTime >= 0.2f)
 			{
-				DanboHealth component = other.GetComponent<DanboHealth>();
-				component.Damage(20);
+				other.GetComponent<DanboHealth>().Damage(20);
 				this.delayTime = Time.time;
 			}
 		}

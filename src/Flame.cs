@@ -9,8 +9,7 @@ public class Flame : MonoBehaviour
 
 	private void OnParticleCollision(GameObject other)
 	{
-		bool flag = other.tag == "zombie";
-		if (flag)
+		if (other.tag == "zombie")
 		{
 			// 20 damage per particle collision; anything tagged zombie must carry Health.
 			other.GetComponent<Health>().Damage(20);

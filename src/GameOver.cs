@@ -17,20 +17,17 @@ public class GameOver : MonoBehaviour
 
 	private void Update()
 	{
-		bool flag = Input.touchCount > 0;
-		if (flag)
+		if (Input.touchCount > 0)
 		{
 			// Touch down on the button dims it to half alpha, release on it saves and leaves, and
 			// cancel restores it.
-			bool flag2 = this.mainMenu.HitTest(Input.GetTouch(0).position) && Input.GetTouch(0).phase == TouchPhase.Began;
-			if (flag2)
+			if (this.mainMenu.HitTest(Input.GetTouch(0).position) && Input.GetTouch(0).phase == TouchPhase.Began)
 			{
 				this.mainMenu.color = new Color(1f, 1f, 1f, 0.5f);
 			}
 			else
 			{
-				bool flag3 = this.mainMenu.HitTest(Input.GetTouch(0).position) && Input.GetTouch(0).phase == TouchPhase.Ended;
-				if (flag3)
+				if (this.mainMenu.HitTest(Input.GetTouch(0).position) && Input.GetTouch(0).phase == TouchPhase.Ended)
 				{
 					// Kills add to the saved unlockPoint total, which reads as 0 when absent, and
 					// are saved before the menu scene loads.
@@ -40,8 +37,7 @@ public class GameOver : MonoBehaviour
 				}
 				else
 				{
-					bool flag4 = this.mainMenu.HitTest(Input.GetTouch(0).position) && Input.GetTouch(0).phase == TouchPhase.Canceled;
-					if (flag4)
+					if (this.mainMenu.HitTest(Input.GetTouch(0).position) && Input.GetTouch(0).phase == TouchPhase.Canceled)
 					{
 						this.mainMenu.color = new Color(1f, 1f, 1f, 1f);
 					}

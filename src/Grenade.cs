@@ -14,8 +14,7 @@ public class Grenade : MonoBehaviour
 	{
 		// The blast runs once after 2 seconds; the object stays 1 more second so sound and
 		// particles can finish.
-		bool flag = Time.time - this.startTime > 2f && !this.explosed;
-		if (flag)
+		if (Time.time - this.startTime > 2f && !this.explosed)
 		{
 			// Collider and mesh go first so the spent grenade neither blocks nor shows.
 			UnityEngine.Object.Destroy(base.GetComponent<BoxCollider>());
@@ -29,8 +28,7 @@ public class Grenade : MonoBehaviour
 
 	private void OnParticleCollision(GameObject other)
 	{
-		bool flag = other.tag == "zombie";
-		if (flag)
+		if (other.tag == "zombie")
 		{
 			// 100 damage per particle collision with anything tagged zombie.
 			other.GetComponent<Health>().Damage(100);

@@ -13,8 +13,7 @@ public class Health : MonoBehaviour
 	public void Damage(int dam)
 	{
 		this.health -= dam;
-		bool flag = base.GetComponent<ParticleEmitter>() != null;
-		if (flag)
+		if (base.GetComponent<ParticleEmitter>() != null)
 		{
 			base.GetComponent<ParticleEmitter>().Emit();
 		}

@@ -24,8 +24,7 @@ public class InstantiateZombieLv1 : MonoBehaviour
 
 	private void Update()
 	{
-		bool flag = this.waveSpawning;
-		if (flag)
+		if (this.waveSpawning)
 		{
 			// Wave n spawns 4n zombies, one per spawnRate, and 4n/15 monsters in integer math:
 			// wave 4 gives 16 and 1.
@@ -36,8 +35,7 @@ public class InstantiateZombieLv1 : MonoBehaviour
 		else
 		{
 			// A new wave starts only when spawning has ended and no object tagged zombie is left.
-			bool flag2 = GameObject.FindGameObjectWithTag("zombie") == null && !this.waveSpawning;
-			if (flag2)
+			if (GameObject.FindGameObjectWithTag("zombie") == null && !this.waveSpawning)
 			{
 				this.wave++;
 				this.waveSpawning = true;
@@ -51,15 +49,13 @@ public class InstantiateZombieLv1 : MonoBehaviour
 
 	private void SpawnZombie(float zomNumber)
 	{
-		bool flag = Time.time - this.lastSpawn > this.spawnRate && (float)this.i < zomNumber;
-		if (flag)
+		if (Time.time - this.lastSpawn > this.spawnRate && (float)this.i < zomNumber)
 		{
 			this.i++;
 			this.lastSpawn = Time.time;
 			// Integer Random.Range excludes the max, so any of the four positions can be picked.
 			UnityEngine.Object.Instantiate(this.zom, this.spawnPosition[UnityEngine.Random.Range(0, 4)], base.transform.rotation);
-			bool flag2 = (float)this.i >= zomNumber;
-			if (flag2)
+			if ((float)this.i >= zomNumber)
 			{
 				this.waveSpawning = false;
 			}
@@ -68,8 +64,7 @@ public class InstantiateZombieLv1 : MonoBehaviour
 
 	private void SpawnMonster(float monsterNumber)
 	{
-		bool flag = (float)this.monsterInstantiated < monsterNumber;
-		if (flag)
+		if ((float)this.monsterInstantiated < monsterNumber)
 		{
 			this.monsterInstantiated++;
 			UnityEngine.Object.Instantiate(this.monster, this.spawnPosition[UnityEngine.Random.Range(0, 4)], base.transform.rotation);
@@ -86,8 +81,7 @@ public class InstantiateZombieLv1 : MonoBehaviour
 
 	private void FadeWaveText()
 	{
-		bool flag = base.GetComponent<GUIText>().color.a > 0.25f;
-		if (flag)
+		if (base.GetComponent<GUIText>().color.a > 0.25f)
 		{
 			// Each frame removes 0.5 * deltaTime of the remaining alpha; once at 0.25 or below it
 			// snaps to 0.

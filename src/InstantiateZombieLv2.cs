@@ -13,8 +13,7 @@ public class InstantiateZombieLv2 : MonoBehaviour
 	{
 		// A new wave starts only when no object tagged zombie remains and both spawners have
 		// finished.
-		bool flag = GameObject.FindGameObjectWithTag("zombie") == null && !this.spawning[0] && !this.spawning[1];
-		if (flag)
+		if (GameObject.FindGameObjectWithTag("zombie") == null && !this.spawning[0] && !this.spawning[1])
 		{
 			this.spawning[0] = true;
 			this.spawning[1] = true;
@@ -27,8 +26,7 @@ public class InstantiateZombieLv2 : MonoBehaviour
 		}
 		else
 		{
-			bool flag2 = this.spawning[0] || this.spawning[1];
-			if (flag2)
+			if (this.spawning[0] || this.spawning[1])
 			{
 				// Type 0 count is wave squared plus 4, so wave 3 gives 13. Type 1 count is 0.6 *
 				// wave - 2: none before wave 4, one at waves 4 and 5, two at wave 6.
@@ -48,8 +46,7 @@ public class InstantiateZombieLv2 : MonoBehaviour
 
 	private void FadeWaveText()
 	{
-		bool flag = base.GetComponent<GUIText>().color.a > 0.25f;
-		if (flag)
+		if (base.GetComponent<GUIText>().color.a > 0.25f)
 		{
 			base.GetComponent<GUIText>().color = new Color(1f, 1f, 1f, Mathf.Lerp(base.GetComponent<GUIText>().color.a, 0f, 0.5f * Time.deltaTime));
 		}
@@ -61,12 +58,10 @@ public class InstantiateZombieLv2 : MonoBehaviour
 
 	private void SpawnMonster0(float maxNumber0)
 	{
-		bool flag = (float)this.monsterNumber[0] < maxNumber0;
-		if (flag)
+		if ((float)this.monsterNumber[0] < maxNumber0)
 		{
 			// Each type keeps its own timer, so both can spawn within the same spawnRate window.
-			bool flag2 = Time.time - this.lastSpawn[0] >= this.spawnRate;
-			if (flag2)
+			if (Time.time - this.lastSpawn[0] >= this.spawnRate)
 			{
 				// Random.Range(1, 4) picks index 1 to 3, so spawnPosition[0] is never used here.
 				UnityEngine.Object.Instantiate(this.monster[0], this.spawnPosition[UnityEngine.Random.Range(1, 4)], Quaternion.identity);
@@ -84,11 +79,9 @@ public class InstantiateZombieLv2 : MonoBehaviour
 
 	private void SpawnMonster1(float maxNumber1)
 	{
-		bool flag = (float)this.monsterNumber[1] < maxNumber1;
-		if (flag)
+		if ((float)this.monsterNumber[1] < maxNumber1)
 		{
-			bool flag2 = Time.time - this.lastSpawn[1] >= this.spawnRate;
-			if (flag2)
+			if (Time.time - this.lastSpawn[1] >= this.spawnRate)
 			{
 				UnityEngine.Object.Instantiate(this.monster[1], this.spawnPosition[UnityEngine.Random.Range(1, 4)], Quaternion.identity);
 				this.monsterNumber[1]++;
