@@ -19,7 +19,7 @@ public class InstantiateZombieLv1 : MonoBehaviour
 		}
 		this.i = 0;
 		this.wave = 0;
-		base.GetComponent<GUIText>().pixelOffset = new Vector2((float)(Screen.width / 2), (float)(Screen.height / 2));
+		base.GetComponent<GUIText>().pixelOffset = new Vector2(Screen.width / 2, Screen.height / 2);
 	}
 
 	private void Update()
@@ -28,9 +28,9 @@ public class InstantiateZombieLv1 : MonoBehaviour
 		{
 			// Wave n spawns 4n zombies, one per spawnRate, and 4n/15 monsters in integer math:
 			// wave 4 gives 16 and 1.
-			this.SpawnZombie((float)(this.wave * 4));
+			this.SpawnZombie(this.wave * 4);
 			// Monsters have no timer, so they spawn one per frame until their count is reached.
-			this.SpawnMonster((float)(this.wave * 4 / 15));
+			this.SpawnMonster(this.wave * 4 / 15);
 		}
 		else
 		{
@@ -49,13 +49,13 @@ public class InstantiateZombieLv1 : MonoBehaviour
 
 	private void SpawnZombie(float zomNumber)
 	{
-		if (Time.time - this.lastSpawn > this.spawnRate && (float)this.i < zomNumber)
+		if (Time.time - this.lastSpawn > this.spawnRate && this.i < zomNumber)
 		{
 			this.i++;
 			this.lastSpawn = Time.time;
 			// Integer Random.Range excludes the max, so any of the four positions can be picked.
 			UnityEngine.Object.Instantiate(this.zom, this.spawnPosition[UnityEngine.Random.Range(0, 4)], base.transform.rotation);
-			if ((float)this.i >= zomNumber)
+			if (this.i >= zomNumber)
 			{
 				this.waveSpawning = false;
 			}
@@ -64,7 +64,7 @@ public class InstantiateZombieLv1 : MonoBehaviour
 
 	private void SpawnMonster(float monsterNumber)
 	{
-		if ((float)this.monsterInstantiated < monsterNumber)
+		if (this.monsterInstantiated < monsterNumber)
 		{
 			this.monsterInstantiated++;
 			UnityEngine.Object.Instantiate(this.monster, this.spawnPosition[UnityEngine.Random.Range(0, 4)], base.transform.rotation);

@@ -30,8 +30,8 @@ public class InstantiateZombieLv2 : MonoBehaviour
 			{
 				// Type 0 count is wave squared plus 4, so wave 3 gives 13. Type 1 count is 0.6 *
 				// wave - 2: none before wave 4, one at waves 4 and 5, two at wave 6.
-				this.SpawnMonster0((float)(this.wave * this.wave + 4));
-				this.SpawnMonster1(0.6f * (float)this.wave - 2f);
+				this.SpawnMonster0(this.wave * this.wave + 4);
+				this.SpawnMonster1(0.6f * this.wave - 2f);
 			}
 		}
 		this.FadeWaveText();
@@ -58,7 +58,7 @@ public class InstantiateZombieLv2 : MonoBehaviour
 
 	private void SpawnMonster0(float maxNumber0)
 	{
-		if ((float)this.monsterNumber[0] < maxNumber0)
+		if (this.monsterNumber[0] < maxNumber0)
 		{
 			// Each type keeps its own timer, so both can spawn within the same spawnRate window.
 			if (Time.time - this.lastSpawn[0] >= this.spawnRate)
@@ -79,7 +79,7 @@ public class InstantiateZombieLv2 : MonoBehaviour
 
 	private void SpawnMonster1(float maxNumber1)
 	{
-		if ((float)this.monsterNumber[1] < maxNumber1)
+		if (this.monsterNumber[1] < maxNumber1)
 		{
 			if (Time.time - this.lastSpawn[1] >= this.spawnRate)
 			{
