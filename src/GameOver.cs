@@ -38,7 +38,7 @@ public class GameOver : MonoBehaviour
 				{
 					if (this.mainMenu.HitTest(Input.GetTouch(0).position) && Input.GetTouch(0).phase == TouchPhase.Canceled)
 					{
-						this.mainMenu.color = new Color(1f, 1f, 1f, 1f);
+						this.mainMenu.color = Color.white;
 					}
 				}
 			}

@@ -39,7 +39,7 @@ public class InstantiateZombieLv2 : MonoBehaviour
 	private void ShowWaveText()
 	{
 		base.GetComponent<GUIText>().text = "Wave " + this.wave.ToString();
-		base.GetComponent<GUIText>().color = new Color(1f, 1f, 1f, 1f);
+		base.GetComponent<GUIText>().color = Color.white;
 		base.GetComponent<AudioSource>().Play();
 	}
 

@@ -53,7 +53,7 @@ public class InstantiateZombieLv3 : MonoBehaviour
 	void ShowWaveText ()
 	{
 		GetComponent <GUIText>().text = "Wave " + wave.ToString ();
-		GetComponent <GUIText>().color = new Color (1f, 1f, 1f, 1f);
+		GetComponent <GUIText>().color = Color.white;
 		GetComponent <AudioSource>().Play ();
 	}
 
