@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Chases and attacks while it still has a Rigidbody; removing that Rigidbody on death is what ends
-/// its behaviour.
+/// Chases and attacks while alive; at death it loses its agent and collider at once and its Rigidbody
+/// a second later.
 /// </summary>
 public class SandMonster : MonoBehaviour
 {
@@ -15,14 +15,14 @@ public class SandMonster : MonoBehaviour
 	float attackDelay;
 
 	DanboHealth playerHeath;
-	DanboHealth up;
+	DanboHealth score;
 	void Start ()
 	{
 		player = GameObject.Find ("danbo");	
 		nav = gameObject.GetComponent<NavMeshAgent> ();	
 		anim = gameObject.GetComponent<Animator> ();	
 		playerHeath = player.GetComponent <DanboHealth>();	
-		up = GameObject.Find ("danbo").GetComponent <DanboHealth> ();	
+		score = GameObject.Find ("danbo").GetComponent <DanboHealth> ();	
 		health = GetComponent <Health>();
 	}
 
@@ -78,7 +78,7 @@ public class SandMonster : MonoBehaviour
 	}
 	void OnDestroy(){
 
-		up.score++;
+		score.score++;
 
 	}
 }
